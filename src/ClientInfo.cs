@@ -1,0 +1,9 @@
+namespace Cylatra.Authority
+{
+    class ClientInfo
+    {
+        public string pc_id = "";
+        public string pcname = "";
+        public bool live = false;
+    }
+}
