@@ -1,5 +1,5 @@
 using System;
-using Lv.SimpleJson;
+using Cylatra.SimpleJson;
 
 namespace Cylatra.Authority
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.IO;
-using Lv.SimpleJson;
+using Cylatra.SimpleJson;
 using System.Net;
 using System.Threading;
 

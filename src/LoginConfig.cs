@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using Lv.SimpleJson;
+using Cylatra.SimpleJson;
 
 namespace Cylatra.Authority
 {
