@@ -12,7 +12,7 @@ namespace Cylatra.Authority
         private static readonly Encoding StrictUTF8 = new UTF8Encoding(false, true);
 
         /// <summary>
-        /// MD5摘要，小写十六进制，length为16时取中间16位
+        /// MD5摘要，32位小写十六进制
         /// </summary>
         public static string MD5(string text, int length)
         {
@@ -24,7 +24,7 @@ namespace Cylatra.Authority
                     sb.Append(b.ToString("x2"));
                 }
             }
-            return length == 16 ? sb.ToString().Substring(8, 16) : sb.ToString();
+            return sb.ToString();
         }
 
         /// <summary>
