@@ -70,6 +70,14 @@ namespace Cylatra.Authority
                 ProxyPort = ini.IniReadValue("Proxy", "ProxyPort");
                 ProxyUsername = ini.IniReadValue("Proxy", "ProxyUsername");
                 ProxyPassword = ini.IniReadValue("Proxy", "ProxyPassword");
+                if (!string.IsNullOrEmpty(ProxyPassword))
+                {
+                    try
+                    {
+                        ProxyPassword = Crypt.DecryptString(ProxyPassword, iniPassword);
+                    }
+                    catch { }
+                }
                 ProxyDomain = ini.IniReadValue("Proxy", "ProxyDomain");
             }
         }
@@ -93,7 +101,7 @@ namespace Cylatra.Authority
             ini.IniWriteValue("Proxy", "ProxyServer", ProxyServer);
             ini.IniWriteValue("Proxy", "ProxyPort", ProxyPort);
             ini.IniWriteValue("Proxy", "ProxyUsername", ProxyUsername);
-            ini.IniWriteValue("Proxy", "ProxyPassword", ProxyPassword);
+            ini.IniWriteValue("Proxy", "ProxyPassword", string.IsNullOrEmpty(ProxyPassword) ? ProxyPassword : Crypt.EncryptString(ProxyPassword, iniPassword));
             ini.IniWriteValue("Proxy", "ProxyDomain", ProxyDomain);
         }
     }

@@ -22,7 +22,7 @@ namespace Cylatra.Authority.Tests
                 LoginConfig.ProxyServer = "127.0.0.1";
                 LoginConfig.ProxyPort = "8080";
                 LoginConfig.ProxyUsername = "pu";
-                LoginConfig.ProxyPassword = "pp";
+                LoginConfig.ProxyPassword = "代理密码pp";
                 LoginConfig.ProxyDomain = "pd";
                 LoginConfig.SaveConfig();
 
@@ -38,10 +38,11 @@ namespace Cylatra.Authority.Tests
                 Assert.True(LoginConfig.IsAutoLogin);
                 Assert.True(LoginConfig.RememberMe);
                 Assert.Equal(1, LoginConfig.ProxyType);
-                Assert.Equal(new[] { "127.0.0.1", "8080", "pu", "pp", "pd" }, new[] { LoginConfig.ProxyServer,
+                Assert.Equal(new[] { "127.0.0.1", "8080", "pu", "代理密码pp", "pd" }, new[] { LoginConfig.ProxyServer,
                     LoginConfig.ProxyPort, LoginConfig.ProxyUsername, LoginConfig.ProxyPassword, LoginConfig.ProxyDomain });
                 string text = File.ReadAllText(file);
                 Assert.DoesNotContain("密码secret", text);
+                Assert.DoesNotContain("代理密码pp", text);
                 Assert.NotEqual("", new INI(file).IniReadValue("User", "Password"));
             }
             finally
