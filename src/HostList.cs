@@ -99,9 +99,10 @@ namespace Cylatra.Authority
         {
             try
             {
-                var fs = new FileStream(HostListFilePath, FileMode.Create);
-                fs.Write(bytes, 0, bytes.Length);
-                fs.Close();
+                using (var fs = new FileStream(HostListFilePath, FileMode.Create))
+                {
+                    fs.Write(bytes, 0, bytes.Length);
+                }
             }
             catch
             {
@@ -135,10 +136,7 @@ namespace Cylatra.Authority
                         if (wc.DownloadString(string.Format("http://{0}/verify/?a=handshake", host)) == "HTMLOK")
                         {
                             if (!selectEnd) selectEnd = true;
-                            if (fastServer == -1)
-                            {
-                                fastServer = index;
-                            }
+                            Interlocked.CompareExchange(ref fastServer, index, -1);
                         }
                     }
                     catch { }
