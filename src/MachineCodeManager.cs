@@ -9,7 +9,7 @@ namespace Cylatra.Authority
 {
     public partial class MachineCodeManager : Form
     {
-        private Verify _verfiy;
+        private Verify _verify;
 
         private static MachineCodeManager instance;
         public static MachineCodeManager Instance
@@ -28,22 +28,22 @@ namespace Cylatra.Authority
         {
             InitializeComponent();
         }
-        public void LocdCode(Verify _verfiy)
+        public void LocdCode(Verify verify)
         {
             string err = "";
-            this._verfiy = _verfiy;
+            this._verify = verify;
             string appParam = string.Format(
                 "username={0}&password={1}&app_name={2}"
-                , _verfiy.UserName
-                , _verfiy.Password
-                , _verfiy.AppLoginParemeter.App_EngName
+                , verify.UserName
+                , verify.Password
+                , verify.AppLoginParemeter.App_EngName
                 );
             HttpProc httpReq = new HttpProc();
             httpReq.Address = string.Format("http://{0}/verify/live", HostList.CurrentVerifyHost);
-            httpReq.WebProxy = _verfiy.IWebProxy;
+            httpReq.WebProxy = verify.IWebProxy;
             httpReq.BinaryData = Crypt.Php_Encrypt_ToBytes(appParam, "<LIVE_ENCRYPTION_KEY>");
             httpReq.ContentType = "application/x-www-form-urlencoded";
-            _verfiy.OnStatusChange("开始获取已用列表");
+            verify.OnStatusChange("开始获取已用列表");
             httpReq.Encoding = Encoding.UTF8;
             byte[] binaryData = httpReq.DownResponseToBytes();
             try
@@ -88,7 +88,7 @@ namespace Cylatra.Authority
                     JSONNode json = JSON.Parse(php_data);
                     if (json["status"].Value == "0" && !string.IsNullOrEmpty(json["message"].Value))
                     {
-                        _verfiy.OnStatusChange(json["message"].Value);
+                        verify.OnStatusChange(json["message"].Value);
                         return;
                     }
                     lvPCList.Items.Clear();
@@ -117,7 +117,7 @@ namespace Cylatra.Authority
             }
             catch (Exception exp)
             {
-                _verfiy.OnStatusChange(exp.Message);
+                verify.OnStatusChange(exp.Message);
             }
         }
 
@@ -133,17 +133,17 @@ namespace Cylatra.Authority
                 string err = "";
                 string appParam = string.Format(
                     "username={0}&password={1}&app_name={2}&pc_id={3}"
-                    , _verfiy.UserName
-                    , _verfiy.Password
-                    , _verfiy.AppLoginParemeter.App_EngName
+                    , _verify.UserName
+                    , _verify.Password
+                    , _verify.AppLoginParemeter.App_EngName
                     , info.pc_id
                     );
                 HttpProc httpReq = new HttpProc();
                 httpReq.Address = string.Format("http://{0}/verify/shutdown", HostList.CurrentVerifyHost);
-                httpReq.WebProxy = _verfiy.IWebProxy;
+                httpReq.WebProxy = _verify.IWebProxy;
                 httpReq.BinaryData = Crypt.Php_Encrypt_ToBytes(appParam, "<SHUTDOWN_ENCRYPTION_KEY>");
                 httpReq.ContentType = "application/x-www-form-urlencoded";
-                _verfiy.OnStatusChange("开始获取已用列表");
+                _verify.OnStatusChange("开始获取已用列表");
                 httpReq.Encoding = Encoding.UTF8;
                 byte[] binaryData = httpReq.DownResponseToBytes();
                 try
@@ -188,14 +188,14 @@ namespace Cylatra.Authority
                         JSONNode json = JSON.Parse(php_data);
                         if (json["status"].Value == "0" && !string.IsNullOrEmpty(json["message"].Value))
                         {
-                            _verfiy.OnStatusChange(json["message"].Value);
+                            _verify.OnStatusChange(json["message"].Value);
 
                             MessageBox.Show(json["message"].Value,"错误");
                             return;
                         }
                         if (json["status"].Value == "200" && !string.IsNullOrEmpty(json["message"].Value))
                         {
-                            _verfiy.OnStatusChange(json["message"].Value);
+                            _verify.OnStatusChange(json["message"].Value);
                             DialogResult = System.Windows.Forms.DialogResult.OK;
                         }
                     }
@@ -207,7 +207,7 @@ namespace Cylatra.Authority
                 }
                 catch (Exception exp)
                 {
-                    _verfiy.OnStatusChange(exp.Message);
+                    _verify.OnStatusChange(exp.Message);
                 }
             }
         }
