@@ -80,7 +80,7 @@ namespace Cylatra.Authority
                 _verifyhost = new List<string>();
                 for (int i = 0; i < json["data"].AsArray.Count; i++)
                 {
-                    _verifyhost.Add((json["data"][i]["address"].Value));
+                    _verifyhost.Add(json["data"][i]["address"].Value);
                 }
             }
         }

@@ -96,8 +96,8 @@ namespace Cylatra.Authority
                     {
                         ClientInfo info = new ClientInfo
                         {
-                            pc_id = (string)json["data"][i]["pc_id"],
-                            pcname = (string)json["data"][i]["pcname"],
+                            pc_id = json["data"][i]["pc_id"],
+                            pcname = json["data"][i]["pcname"],
                             live = json["data"][i]["live"].AsBool
                         };
                         var lvi = new ListViewItem(new string[] {

@@ -28,7 +28,7 @@ namespace Cylatra.Authority
                 if (this.IsDisposed) return;
                 this.Invoke(new EventHandler((_, __) =>
                 {
-                    lblInformation.Text = (txt);
+                    lblInformation.Text = txt;
                 }));
             }
             catch { }
